@@ -44,14 +44,14 @@ public class QuestStats : MonoBehaviour {
     /// Numbering runs on across all three passes, e.g. 2 tasks and 1 kill quest give cards 1, 2, 3.
     /// </summary>
     public void UpdateTast() {
+        int number = 0;
         if (SingletonForScripts<QuestManager>.Instance.TaskObj.Count > 0) {
             foreach (QuestManager.Task quest in SingletonForScripts<QuestManager>.Instance.TaskObj) {
                 GameObject newMission = Instantiate(Mission);
                 newMission.SetActive(true);
-                // The number comes from the count of cards already added, so it stops rising once
-                // 40 cards are recorded.
+                // The number rises with each card shown, past the 40 recorded in AllMissions.
                 newMission.transform.FindChild("MissionNumber").GetComponent<Text>().text =
-                    (AllMissions.Count + 1).ToString();
+                    (++number).ToString();
                 newMission.transform.FindChild("Discription").GetComponent<Text>().text = quest.Detail;
                 newMission.transform.FindChild("Data").FindChild("Prize").GetComponent<Text>().text =
                     quest.Prize + " XP";
@@ -75,7 +75,7 @@ public class QuestStats : MonoBehaviour {
                 GameObject newMission = Instantiate(Mission);
                 newMission.SetActive(true);
                 newMission.transform.FindChild("MissionNumber").GetComponent<Text>().text =
-                    (AllMissions.Count + 1).ToString();
+                    (++number).ToString();
                 newMission.transform.FindChild("Discription").GetComponent<Text>().text = quest.Detail;
                 newMission.transform.FindChild("Data").FindChild("Prize").GetComponent<Text>().text =
                     quest.Prize + " XP";
@@ -94,7 +94,7 @@ public class QuestStats : MonoBehaviour {
                 GameObject newMission = Instantiate(Mission);
                 newMission.SetActive(true);
                 newMission.transform.FindChild("MissionNumber").GetComponent<Text>().text =
-                    (AllMissions.Count + 1).ToString();
+                    (++number).ToString();
                 newMission.transform.FindChild("Discription").GetComponent<Text>().text = quest.Detail;
                 newMission.transform.FindChild("Data").FindChild("Prize").GetComponent<Text>().text =
                     quest.Prize + " XP";

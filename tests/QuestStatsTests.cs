@@ -21,6 +21,12 @@ public class QuestStatsTests {
         stats.gameObject.SetActive(false);
         stats.gameObject.SetActive(true);
         Assert.Equal(new[] { "1 | Kill wolves | 20 XP | 5", "2 | Eat apples | 30 XP | 3" }, Cards(stats));
+
+        SingletonForScripts<QuestManager>.Instance.EatObj.AddRange(Enumerable.Repeat(new QuestManager.EatType(), 41));
+        stats.gameObject.SetActive(false);
+        stats.gameObject.SetActive(true);
+        Assert.Equal(Enumerable.Range(1, 43).Select(n => n.ToString()), Cards(stats).Select(c => c.Split(' ')[0]));
+        Assert.Equal(40, stats.AllMissions.Count);
     }
 
     [Fact]
