@@ -60,7 +60,11 @@ public static class Program {
         GameObject tutorial = GameObject.FindWithTag("LevelManager").GetComponent<LevelManager>().MenuTutorial;
         Console.WriteLine("Tutorial shown: " + tutorial.activeSelf);
         foreach (Transform card in stats.ParentObject.children) {
-            Console.WriteLine(string.Join(" | ", card.GetComponentsInChildren<Text>().Select(t => t.text)));
+            Console.WriteLine(Card(card));
         }
+    }
+
+    public static string Card(Transform card) {
+        return string.Join(" | ", card.GetComponentsInChildren<Text>().Select(t => t.text));
     }
 }

@@ -5,8 +5,7 @@ using Xunit;
 
 public class QuestStatsTests {
     private static string[] Cards(QuestStats stats) {
-        return stats.ParentObject.children
-            .Select(c => string.Join(" | ", c.GetComponentsInChildren<Text>().Select(t => t.text))).ToArray();
+        return stats.ParentObject.children.Select(Program.Card).ToArray();
     }
 
     [Fact]
