@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public static class Program {
     public static QuestStats LoadScene(string[] quests) {
         GameObject.scene.Clear();
-        QuestManager manager = SingletonForScripts<QuestManager>.Instance;
+        QuestManager manager = QuestManager.Instance;
         manager.TaskObj.Clear();
         manager.KillObjects.Clear();
         manager.EatObj.Clear();

@@ -45,8 +45,8 @@ public class QuestStats : MonoBehaviour {
     /// </summary>
     public void UpdateTast() {
         int number = 0;
-        if (SingletonForScripts<QuestManager>.Instance.TaskObj.Count > 0) {
-            foreach (QuestManager.Task quest in SingletonForScripts<QuestManager>.Instance.TaskObj) {
+        if (QuestManager.Instance.TaskObj.Count > 0) {
+            foreach (QuestManager.Task quest in QuestManager.Instance.TaskObj) {
                 GameObject newMission = Instantiate(Mission);
                 newMission.SetActive(true);
                 // The number rises with each card shown, past the 40 recorded in AllMissions.
@@ -68,10 +68,10 @@ public class QuestStats : MonoBehaviour {
             }
         }
 
-        if (SingletonForScripts<QuestManager>.Instance.KillObjects.Count > 0) {
+        if (QuestManager.Instance.KillObjects.Count > 0) {
             foreach (
                 QuestManager.KillSameTypeQuest quest in
-                    SingletonForScripts<QuestManager>.Instance.KillObjects) {
+                    QuestManager.Instance.KillObjects) {
                 GameObject newMission = Instantiate(Mission);
                 newMission.SetActive(true);
                 newMission.transform.FindChild("MissionNumber").GetComponent<Text>().text =
@@ -89,8 +89,8 @@ public class QuestStats : MonoBehaviour {
             }
         }
 
-        if (SingletonForScripts<QuestManager>.Instance.EatObj.Count > 0) {
-            foreach (QuestManager.EatType quest in SingletonForScripts<QuestManager>.Instance.EatObj) {
+        if (QuestManager.Instance.EatObj.Count > 0) {
+            foreach (QuestManager.EatType quest in QuestManager.Instance.EatObj) {
                 GameObject newMission = Instantiate(Mission);
                 newMission.SetActive(true);
                 newMission.transform.FindChild("MissionNumber").GetComponent<Text>().text =

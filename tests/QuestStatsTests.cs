@@ -16,12 +16,12 @@ public class QuestStatsTests {
         Assert.Equal(new[] { "1 | Find the key | 10 XP | 1", "2 | Kill wolves | 20 XP | 5", "3 | Eat apples | 30 XP | 3" },
             Cards(stats));
 
-        SingletonForScripts<QuestManager>.Instance.TaskObj.Clear();
+        QuestManager.Instance.TaskObj.Clear();
         stats.gameObject.SetActive(false);
         stats.gameObject.SetActive(true);
         Assert.Equal(new[] { "1 | Kill wolves | 20 XP | 5", "2 | Eat apples | 30 XP | 3" }, Cards(stats));
 
-        SingletonForScripts<QuestManager>.Instance.EatObj.AddRange(Enumerable.Repeat(new QuestManager.EatType(), 41));
+        QuestManager.Instance.EatObj.AddRange(Enumerable.Repeat(new QuestManager.EatType(), 41));
         stats.gameObject.SetActive(false);
         stats.gameObject.SetActive(true);
         Assert.Equal(Enumerable.Range(1, 43).Select(n => n.ToString()), Cards(stats).Select(c => c.Split(' ')[0]));
@@ -50,8 +50,8 @@ public class QuestStatsTests {
         Image image = new GameObject().AddComponent<Image>();
         Assert.Same(image, SingletonForScripts<Image>.Instance);
 
-        QuestManager first = SingletonForScripts<QuestManager>.Instance;
+        QuestManager first = QuestManager.Instance;
         new GameObject().AddComponent<QuestManager>();
-        Assert.Same(first, SingletonForScripts<QuestManager>.Instance);
+        Assert.Same(first, QuestManager.Instance);
     }
 }
